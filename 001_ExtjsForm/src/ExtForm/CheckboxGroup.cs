@@ -1,0 +1,10 @@
+namespace ExtjsForm.ExtForm
+{
+    public class CheckboxGroup : RadioGroup
+    {
+        public CheckboxGroup()
+            : base("checkboxgroup", "checkbox")
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace ExtjsForm.ExtForm
+{
+    public class DateField : ExtControl
+    {
+        public DateField()
+            : base("datefield")
+        {
+        }
+    }
+}

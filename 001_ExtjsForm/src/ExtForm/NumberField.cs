@@ -1,0 +1,10 @@
+namespace ExtjsForm.ExtForm
+{
+    public class NumberField : ExtControl
+    {
+        public NumberField()
+            : base("numberfield")
+        {
+        }
+    }
+}

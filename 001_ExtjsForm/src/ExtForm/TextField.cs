@@ -1,0 +1,10 @@
+namespace ExtjsForm.ExtForm
+{
+    public class TextField : ExtControl
+    {
+        public TextField()
+            : base("textfield")
+        {
+        }
+    }
+}
