@@ -302,9 +302,9 @@ namespace ExtjsWeb.Controllers{
                     {
                         if (item.StateType == "ADD")
                         {
-                            // Count + 1 can repeat an existing Id after a deletion: with items 1
-                            // and 2, deleting 1 and adding one gives a second item 2.
-                            item.Id = order.OrderDetailsList.Count() + 1;
+                            // One more than the highest Id in the order, so no Id repeats after a
+                            // deletion.
+                            item.Id = order.OrderDetailsList.Select(d => d.Id).DefaultIfEmpty().Max() + 1;
                             order.OrderDetailsList.Add(item);
                         }
                         else if (item.StateType == "DELETE")
@@ -333,7 +333,7 @@ namespace ExtjsWeb.Controllers{
                 }
             }
             catch(Exception e){
-                // On failure the message is returned while success stays true.
+                result.success = false;
                 result.message = e.Message;
             }
             
@@ -346,11 +346,9 @@ namespace ExtjsWeb.Controllers{
         public ActionResult ServerSideValidation()
         {
             var result = new JsonResultData() { success = false };
-            var e = new Exception("Throw a exception.");
             result.AddError("Name", "Invalide name value");
             result.AddError("Checked", "Invalide Checked value");
-            // The collected errors are never returned; this action always ends in an exception.
-            throw e;
+            return Json(result);
         }
         #endregion
     }

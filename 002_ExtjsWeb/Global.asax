@@ -1,0 +1,1 @@
+<%@ Application Inherits="ExtjsWeb.MvcApplication" Language="C#" %>

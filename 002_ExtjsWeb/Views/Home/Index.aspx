@@ -1,0 +1,8 @@
+<%@ Page Language="C#" Inherits="System.Web.Mvc.ViewPage" %>
+<html>
+<head><title>Home Page</title></head>
+<body>
+    <h2><%= Html.Encode(ViewData["Message"]) %></h2>
+    <p><%= Html.ActionLink("About", "About", "Home") %></p>
+</body>
+</html>
