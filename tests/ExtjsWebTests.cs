@@ -75,7 +75,7 @@ namespace ExtjsTests
         [Fact]
         public void UsersAreAddedEditedLoadedAndDetailed()
         {
-            Call(new DemoController(), "Submit", "Name=Ann&CardID=u1&Interest=a&Interest=b&add=true&closeForm=true");
+            Call(new DemoController(), "Submit", "Name=Ann&CardID=u1&add=true&closeForm=true");
             Call(new DemoController(), "Submit", "Name=Jo&CardID=u2&oldData.CardID=u1&add=false&closeForm=true");
             var users = Call(new DemoController(), "Load", "");
             Assert.Contains("\"Name\":\"Jo\",\"CardID\":\"u2\"", users);

@@ -3,6 +3,5 @@
 <head><title>Home Page</title></head>
 <body>
     <h2><%= Html.Encode(ViewData["Message"]) %></h2>
-    <p><%= Html.ActionLink("About", "About", "Home") %></p>
 </body>
 </html>
