@@ -125,7 +125,7 @@ namespace ExtjsWeb.Controllers{
             #region init order
 
             var order = new Order() { OrderId = "1", CustomerId = "DefaultCustomer", OrderDate = DateTime.Now };
-            order.OrderDetailsList.Add(new OrderDetails() { Id = 1, OrderId = "1", ProductId = "Product1", Quantity = (float)2.0, UnitPrice = (float)2.0 }); 
+            order.OrderDetailsList.Add(new OrderDetails() { Id = 1, OrderId = "1", ProductId = "Product1", Quantity = 2.0f, UnitPrice = 2.0f }); 
             orders.Add(order);
 
             #endregion
@@ -215,8 +215,7 @@ namespace ExtjsWeb.Controllers{
                 Database.AddUser(user);
             }
 
-            JsonResult jsonResult = Json(result);
-            return jsonResult;
+            return Json(result);
         }
 
         public ActionResult Delete(string OrderId)
@@ -228,8 +227,7 @@ namespace ExtjsWeb.Controllers{
 
         public ActionResult Details(string CardID)
         {   
-            var result = new JsonResult() { Data = new JsonResultData() { data = Database.GetUser(CardID), success = true } };
-            return result;
+            return new JsonResult() { Data = new JsonResultData() { data = Database.GetUser(CardID), success = true } };
         }
 
         public ActionResult GetProvince()
@@ -337,8 +335,7 @@ namespace ExtjsWeb.Controllers{
                 result.message = e.Message;
             }
             
-            JsonResult jsonResult = Json(result);
-            return jsonResult;
+            return Json(result);
         }
         #endregion
 
