@@ -3,7 +3,7 @@
 # fastcgi-mono-server4 on 127.0.0.1:$PORT+1. Stays in the foreground; stopping it stops both.
 set -e
 cd "$(dirname "$0")"
-dotnet build 002_ExtjsWeb
+dotnet build ExtjsWeb
 port=${PORT:-8080}
 run=$(mktemp -d)
 cat > $run/nginx.conf <<CONF
@@ -24,6 +24,6 @@ http {
 }
 CONF
 trap 'kill $(jobs -p) 2> /dev/null; rm -rf $run' EXIT
-fastcgi-mono-server4 /applications=/:$(pwd)/002_ExtjsWeb /socket=tcp:127.0.0.1:$((port + 1)) &
+fastcgi-mono-server4 /applications=/:$(pwd)/ExtjsWeb /socket=tcp:127.0.0.1:$((port + 1)) &
 nginx -p $run -c $run/nginx.conf &
 wait -n
